@@ -18,7 +18,6 @@ public class Animacion_g_p : MonoBehaviour
         // shows neither.
         panel_video_ganar.gameObject.SetActive(false);
         panel_video_perder.gameObject.SetActive(false);
-        StartCoroutine(OcultarPanel(8, panel_video_ganar));
         Debug.Log(Juego.ganaste_perdiste);
         if (Juego.ganaste_perdiste == 1)
         {            

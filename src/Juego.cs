@@ -159,6 +159,7 @@ public class Juego : MonoBehaviour
         {
             Debug.Log("el video se termino");
             panelVideo.gameObject.SetActive(false);           
+            audioSource.volume = 1f;
         }  
 
     }
@@ -252,8 +253,7 @@ public class Juego : MonoBehaviour
 
     public void video_residuos()
     {
-        // Volume is restored only in videoControlesDos, so game sound stays off until the player
-        // closes the video.
+        // Volume is restored when the player closes the video or it reaches its end.
         audioSource.volume = 0f;
         panelVideo.gameObject.SetActive(true);
         StartCoroutine(PlayVideo(videoPlayer_uno));

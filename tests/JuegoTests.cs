@@ -202,5 +202,6 @@ public class JuegoTests : Prueba
         Assert.True(juego.panelVideo.activeSelf);
         Engine.Frames();
         Assert.False(juego.panelVideo.activeSelf);
+        Assert.Equal(1f, juego.audioSource.volume);
     }
 }
