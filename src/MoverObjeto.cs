@@ -70,9 +70,9 @@ public class MoverObjeto : MonoBehaviour
         if (!Juego.PAUSA_TOTAL)
         { 
         Vector2 mousePosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        Vector2 objetcPosition = Camera.main.ScreenToWorldPoint(mousePosition);
+        Vector2 objectPosition = Camera.main.ScreenToWorldPoint(mousePosition);
         // Assigning a Vector2 sets z to 0.
-        transform.position = objetcPosition;
+        transform.position = objectPosition;
         }
     }
 
@@ -85,11 +85,11 @@ public class MoverObjeto : MonoBehaviour
         panel_texto.gameObject.SetActive(true);
         texto_nombre.text = nombre_residuo;
         // The name label hides again after three seconds.
-        StartCoroutine(ExampleCoroutine(3));
+        StartCoroutine(OcultarNombre(3));
         }
     }
 
-    IEnumerator ExampleCoroutine(float time)
+    IEnumerator OcultarNombre(float time)
     {
         yield return new WaitForSeconds(time);
         texto_nombre.gameObject.SetActive(false);
